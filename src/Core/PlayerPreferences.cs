@@ -1,0 +1,7 @@
+namespace Core.Loading
+{
+    public static class PlayerPreferences
+    {
+        public static bool isWeaponUnlockedMissileRain, isWeaponUnlockedCyberBurst, isWeaponUnlockedPhotonBlaster, isModuleUnlockedAOE, isModuleUnlockedPickupRange, isModuleUnlockedXpMultiplier, isModuleUnlockedCurrencyMultiplier, isModuleUnlockedRegeneration, isModuleUnlockedCritChance, isModuleUnlockedGetHitChance, isModuleUnlockedKnockback, isAugUnlockedGatlingGun, isAugUnlockedRazorBlade, isAugUnlockedIonBarrier, isAugUnlockedPlasmaCannon, isAugUnlockedCyberBurst, isAugUnlockedSatelliteBomb, isAugUnlockedPhotonBlaster, isAugUnlockedLaserOrb, isAugUnlockedLightningGauntlet, isAugUnlockedProjectileSpeed, isAugUnlockedRegeneration, isAugUnlockedPickupRange, isAugUnlockedXpMultiplier, isAugUnlockedKnockback, isAugUnlockedCooldown, isAugUnlockedMoveSpeed, isAugUnlockedCurrencyMultiplier, isAugUnlockedMaxHealth, isSkillUnlockedEnemyOneHitChance, isSkillUnlockedEnemySpeedReduction, isSkillUnlockedExtraDraftOptionChance, isSkillUnlockedHealthPackDropChance, isSkillUnlockedRedraft, isSkillUnlockedRevive, isUltimateUnlockedOverdrive, isUltimateUnlockedBarrageFire, isUltimateUnlockedFlameGrenade;
+    }
+}
