@@ -94,7 +94,7 @@ namespace UnityEngine
             return component;
         }
 
-        public static T FindObjectOfType<T>() => Active().OfType<T>().First();
+        public static T FindObjectOfType<T>() => Active().OfType<T>().FirstOrDefault();
 
         public void SetActive(bool value)
         {
