@@ -40,7 +40,7 @@ public class DevTools : MonoBehaviour
                 {
                     isOn = true;
                     print(CheatMessage);
-                    FlashImageForOneFrame();
+                    FlashImage();
                 }
             }
             else if (Input.anyKeyDown)
@@ -134,12 +134,12 @@ public class DevTools : MonoBehaviour
         }
     }
 
-    private void FlashImageForOneFrame()
+    private void FlashImage()
     {
-        StartCoroutine(FlashImageForOneFrameCoroutine());
+        StartCoroutine(FlashImageCoroutine());
     }
 
-    private IEnumerator FlashImageForOneFrameCoroutine()
+    private IEnumerator FlashImageCoroutine()
     {
         image.SetActive(true);
         
